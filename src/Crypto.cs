@@ -52,7 +52,7 @@ namespace AES {
                 using(MemoryStream Data = new MemoryStream(data) ) {
                         using(CryptoStream cs = new CryptoStream(Data, decryptor, CryptoStreamMode.Read) ) {
                             decrypt = new byte[data.Length];
-                            cs.Read(decrypt, 0, data.Length);
+                            cs.ReadExactly(decrypt, 0, data.Length);
                         } // cs
                 } // memstream
             } // aes
